@@ -1,0 +1,7 @@
+/// <summary>
+/// 广告播放结果
+/// </summary>
+enum AdPlayResultCode
+{
+    成功
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 广告类型
+/// </summary>
+enum PushType
+{
+    Interstitial,
+    Video
+}
