@@ -132,8 +132,8 @@ class Push
                     Debug.LogError("_callback: " + (_callback == null ? "NULL" : "NOT_NULL") + ", result: " + result + ",type: " + type +", reason: " + reason +",time: " + (int)time);
                     if (null != _callback)
                         _callback(result, type, reason, (int)time);
-                    // The callback component is removed after its first result.
-                    UnityEngine.Object.DestroyObject(resultCB);
+                    // The callback GameObject is removed after its first result.
+                    UnityEngine.Object.DestroyObject(resultCB.gameObject);
                 };
                 mJava.CallStatic("ShowWithCallbackName", position, resultCB.name);
                 Debug.LogError("IMO-Push-pos: " + position + ", callBackName: " + resultCB.name);

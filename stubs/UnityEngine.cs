@@ -24,10 +24,10 @@ namespace UnityEngine
     {
         public string name;
 
-        // Takes a component off its GameObject.
+        // Takes a GameObject out of the scene.
         public static void DestroyObject(Object obj)
         {
-            ((Component)obj).gameObject.components.Remove((Component)obj);
+            GameObject.sAll.Remove((GameObject)obj);
         }
     }
 
@@ -42,7 +42,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        static List<GameObject> sAll = new List<GameObject>();
+        internal static List<GameObject> sAll = new List<GameObject>();
         internal List<Component> components = new List<Component>();
 
         public GameObject(string name)

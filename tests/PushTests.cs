@@ -71,8 +71,7 @@ public class PushTests
         push.ShowAdAndVideo(0, (result, type, reason, time) => got.Add(result + " " + type + " " + reason + " " + time));
         Assert.Equal(new[] { "True Video 成功 0" }, got);
         string name = AdSDKApi.Calls[0].Split(' ')[2];
-        GameObject.Find(name).SendMessage("OnResult", "{\"result\":false,\"type\":0,\"reason\":0,\"time\":2}");
-        Assert.Single(got);
+        Assert.Null(GameObject.Find(name));
     }
 
     [Fact]
