@@ -18,7 +18,7 @@ class Push
         mJava = new AndroidJavaClass("com.games.gp.sdks.ad.AdSDKApi");
     }
 
-    public void GetGamePromotionData(bool isOnlyOne, int positioin, Action<List<GameShowData>> _onGotDatas)
+    public void GetGamePromotionData(bool isOnlyOne, int position, Action<List<GameShowData>> _onGotDatas)
     {
         // The callback gets null here, just as for empty or unparsable data, so callers must
         // handle null.
@@ -29,7 +29,7 @@ class Push
             return;
         }
 
-        string data = mJava.CallStatic<string>("GetPushDataJson", isOnlyOne, positioin);
+        string data = mJava.CallStatic<string>("GetPushDataJson", isOnlyOne, position);
         if (null != _onGotDatas)
             _onGotDatas(Parse(data));
     }
