@@ -52,10 +52,10 @@ class Push
             Dictionary<string, object> dic = datas[i] as Dictionary<string, object>;
             if (null == dic)
                 continue;
-            GameShowData data2 = GameShowData.Parse(dic);
-            if (null == data2)
+            GameShowData showData = GameShowData.Parse(dic);
+            if (null == showData)
                 continue;
-            lst.Add(data2);
+            lst.Add(showData);
         }
         return lst;
     }
